@@ -21,4 +21,30 @@ public class InfoTabTests
         Assert.Equal(new[] { 430, 206 }, new[] { version.LocalPosition.X, version.LocalPosition.Y });
         Assert.Equal(new[] { 430, 850, 140 }, new[] { picture.LocalPosition.X, picture.LocalPosition.Y, picture.Size.Width });
     }
+
+    [Fact]
+    public void ButtonsOpenTheCreatorsLinks()
+    {
+        Host host = new Host();
+        host.Lines();
+        for (int button = 0; button < 3; button++)
+            host.Press(button);
+        Assert.Equal(new[]
+        {
+            "linkOpened youtube.com/channel/UC00000000000000000000001 False",
+            "linkOpened creator-site.example False",
+            "linkOpened youtube.com/channel/UC00000000000000000000002 False",
+        }, host.Lines());
+    }
+
+    [Fact]
+    public void LeavingEitherTabSavesStatsAndSettings()
+    {
+        Host host = new Host();
+        host.Lines();
+        host.Select(1);
+        Assert.Equal(new[] { "SavePlayerStats", "GlobalSettings.Save" }, host.Lines());
+        host.Select(0);
+        Assert.Equal(new[] { "SavePlayerStats", "GlobalSettings.Save" }, host.Lines());
+    }
 }
