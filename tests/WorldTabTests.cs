@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using DRARAVAN.CastleMinerZ;
+using DRARAVAN.CastleMinerZ.AI;
 using DRARAVAN.Drawing.UI.Controls;
 using Xunit;
 
@@ -117,8 +118,10 @@ public class WorldTabTests
         host.Frame();
         Assert.True(host.World._showCoordinates);
         host.Select(0);
+        Assert.True(host.World._showCoordinates);
+        host.World._showCoordinates = false;
         host.Select(1);
-        Assert.True(host.Nth<CheckBoxControl>(1).Checked);
+        Assert.False(host.Nth<CheckBoxControl>(1).Checked);
     }
 
     [Fact]
@@ -129,13 +132,18 @@ public class WorldTabTests
         host.Nth<DropListControl<string>>(0).SelectedIndex = 2;
         host.Frame();
         host.Select(0);
+        Assert.Equal(5, (int)host.World._SummonEnemyEnum);
+        Assert.Equal(DragonTypeEnum.LIZARD, host.World.DragonType);
+        host.World._SummonEnemyEnum = (EnemyTypeEnum)9;
+        host.World.DragonHealth = 1200;
         host.Game.GameScreen._sky.Day = 3.75f;
         host.Game.Difficulty = GameDifficultyTypes.HARDCORE;
         host.Select(1);
         Assert.Equal(750, host.Nth<TrackBarControl>(1).Value);
         Assert.Equal("4", host.Nth<TextEditControl>(0).Text);
         Assert.Equal(3, host.Nth<DropListControl<string>>(1).SelectedIndex);
-        Assert.Equal(5, host.Nth<TrackBarControl>(0).Value);
+        Assert.Equal(9, host.Nth<TrackBarControl>(0).Value);
+        Assert.Equal(1200, host.Nth<TrackBarControl>(2).Value);
         Assert.Equal(2, host.Nth<DropListControl<string>>(0).SelectedIndex);
     }
 }
