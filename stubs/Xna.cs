@@ -34,9 +34,9 @@ namespace Microsoft.Xna.Framework
 
     public struct Color
     {
-        public byte R, G, B, A;
+        public byte R, G, B;
 
-        public Color(int r, int g, int b) { R = (byte)r; G = (byte)g; B = (byte)b; A = 255; }
+        public Color(int r, int g, int b) { R = (byte)r; G = (byte)g; B = (byte)b; }
 
         public static Color White { get { return new Color(255, 255, 255); } }
     }
