@@ -350,9 +350,7 @@ namespace DRARAVAN.CastleMinerZ.UI
         /// </summary>
         protected override void OnUpdate(DRARAVANGame game, GameTime gameTime)
         {
-            bool selected = SelectedTab;
-
-            if (selected)
+            if (SelectedTab)
             {
                 // Any bar movement changes the enemy that SummonEnemy will spawn, without needing
                 // a confirm step.
