@@ -42,10 +42,6 @@ namespace DRARAVAN.CastleMinerZ.UI
         /// so the first update whose screen rect differs from it performs the initial layout.
         /// </summary>
         Rectangle prevScreenSize = new Rectangle();
-        
-        static ModInfoTab()
-        {
-        }
 
         private TextControl nameLabel;
         private TextControl versionLabel;
