@@ -160,8 +160,8 @@ namespace DRARAVAN.CastleMinerZ.UI
                 int pad = (int)(50 * Screen.Adjuster.ScaleFactor.Y);
 
                 Point pos = new Point(0, (int)(75 * Screen.Adjuster.ScaleFactor.Y));
-                int halfScreen = (int)(215 * Screen.Adjuster.ScaleFactor.Y);
-                int buttonHeight = (int)(10 * Screen.Adjuster.ScaleFactor.Y);
+                int indent = (int)(215 * Screen.Adjuster.ScaleFactor.Y);
+                int smallPad = (int)(10 * Screen.Adjuster.ScaleFactor.Y);
                 prevScreenSize = Screen.Adjuster.ScreenRect;
 
                 nameLabel.Scale = scale * 1.5f;
@@ -170,7 +170,7 @@ namespace DRARAVAN.CastleMinerZ.UI
                 // At scale 1 the version label sits at x 215 and y 103, because 75 + 10 * 2.8 =
                 // 103, which sets it beside the larger title.
                 versionLabel.Scale = scale/2;
-                versionLabel.LocalPosition = new Point(pos.X + halfScreen, (int)(pos.Y + (buttonHeight*2.8)));
+                versionLabel.LocalPosition = new Point(pos.X + indent, (int)(pos.Y + (smallPad*2.8)));
 
                 pos.Y+=pad;
 
@@ -187,12 +187,12 @@ namespace DRARAVAN.CastleMinerZ.UI
                 pos.Y += pad;
 
                 // At scale 1 the pictures are drawn 70 by 70 at y 425. The second creator's column
-                // starts halfScreen (215) to the right.
+                // starts indent (215) to the right.
                 solranixPic.Size = new DRARAVAN.Drawing.Size((int)(70 * scale), (int)(70 * scale));
                 solranixPic.LocalPosition = new Point(pos.X, pos.Y);
 
                 evvotecPic.Size = new DRARAVAN.Drawing.Size((int)(70 * scale), (int)(70 * scale));
-                evvotecPic.LocalPosition = new Point(pos.X + halfScreen, pos.Y);
+                evvotecPic.LocalPosition = new Point(pos.X + indent, pos.Y);
 
                 solranixLabel.Scale = scale / 1.5f;
                 // The offset of pad * 1.6 (80 at scale 1) places each name label to the right of
@@ -200,25 +200,25 @@ namespace DRARAVAN.CastleMinerZ.UI
                 solranixLabel.LocalPosition = new Point((int)(pos.X + (pad * 1.6)), pos.Y);
 
                 evvotecLabel.Scale = scale/1.5f;
-                evvotecLabel.LocalPosition = new Point((int)(pos.X + halfScreen + (pad* 1.6)), pos.Y);
+                evvotecLabel.LocalPosition = new Point((int)(pos.X + indent + (pad* 1.6)), pos.Y);
 
                 pos.Y += pad;
 
                 solranixYT.Scale = scale/1.5f;
-                // Here pos.Y is 475 at scale 1. Subtracting buttonHeight * 2.5 (25) gives y 450,
+                // Here pos.Y is 475 at scale 1. Subtracting smallPad * 2.5 (25) gives y 450,
                 // so the button sits inside the picture row, below the name label.
-                solranixYT.LocalPosition = new Point((int)(pos.X + (pad * 1.6)), (int)(pos.Y - (buttonHeight * 2.5)));
+                solranixYT.LocalPosition = new Point((int)(pos.X + (pad * 1.6)), (int)(pos.Y - (smallPad * 2.5)));
 
                 evvotecYT.Scale = scale / 1.5f;
-                evvotecYT.LocalPosition = new Point((int)(pos.X + halfScreen + (pad * 1.6)), (int)(pos.Y - (buttonHeight * 2.5)));
+                evvotecYT.LocalPosition = new Point((int)(pos.X + indent + (pad * 1.6)), (int)(pos.Y - (smallPad * 2.5)));
 
                 pos.Y += pad;
 
                 solranixWebsite.Scale = scale / 1.5f;
-                // At this point pos.Y is 525. Subtracting buttonHeight * 5 (50) gives y 475, which
+                // At this point pos.Y is 525. Subtracting smallPad * 5 (50) gives y 475, which
                 // places this button directly below the first creator's video button. The second
                 // creator has no website button.
-                solranixWebsite.LocalPosition = new Point((int)(pos.X + (pad * 1.6)), pos.Y - (buttonHeight*5));
+                solranixWebsite.LocalPosition = new Point((int)(pos.X + (pad * 1.6)), pos.Y - (smallPad*5));
             }
 
             // The base update runs every frame, whether or not the layout changed.

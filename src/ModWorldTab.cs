@@ -403,24 +403,24 @@ namespace DRARAVAN.CastleMinerZ.UI
             {
                 // Base sizes are multiplied by the vertical scale factor. At scale 1, rows are 50
                 // apart starting at y 75, the second column is at x 215, and small offsets come
-                // from halfDy 10.
+                // from smallDy 10.
                 int dy = (int)(50 * Screen.Adjuster.ScaleFactor.Y);
                 Point p = new Point(0, (int)(75 * Screen.Adjuster.ScaleFactor.Y));
                 float s = Screen.Adjuster.ScaleFactor.Y;
                 int indent = (int)(215 * Screen.Adjuster.ScaleFactor.Y);
-                int halfDy = (int)(10 * Screen.Adjuster.ScaleFactor.Y);
+                int smallDy = (int)(10 * Screen.Adjuster.ScaleFactor.Y);
 
                 prevScreenSize = Screen.Adjuster.ScreenRect;
 
                 _SummonEnemy.Scale = Screen.Adjuster.ScaleFactor.Y;
                 _SummonEnemy.LocalPosition = new Point(p.X, p.Y);
-                // halfDy / 2 moves the bar down slightly so it sits level with the button on the
+                // smallDy / 2 moves the bar down slightly so it sits level with the button on the
                 // same row.
-                _SummonEnemyEnumBar.LocalPosition = new Point(p.X + indent, p.Y + halfDy / 2);
+                _SummonEnemyEnumBar.LocalPosition = new Point(p.X + indent, p.Y + smallDy / 2);
                 _SummonEnemyEnumBar.Size = new DRARAVAN.Drawing.Size((int)(185 * Screen.Adjuster.ScaleFactor.Y), dy);
                 EnemyType.Scale = Screen.Adjuster.ScaleFactor.Y / 2;
-                // The half-scale label goes under the bar at halfDy * 2, which is 20 at scale 1.
-                EnemyType.LocalPosition = new Point(p.X + indent, p.Y + halfDy * 2);
+                // The half-scale label goes under the bar at smallDy * 2, which is 20 at scale 1.
+                EnemyType.LocalPosition = new Point(p.X + indent, p.Y + smallDy * 2);
 
                 // Each p.Y += dy moves to the next row. At scale 1 the rows are enemy 75, dragon
                 // 125, seed 175, explode 225, time 275, day 325, difficulty 375 and coordinates
@@ -432,11 +432,11 @@ namespace DRARAVAN.CastleMinerZ.UI
                 DragonHealthBar.Size = new DRARAVAN.Drawing.Size((int)(185 * Screen.Adjuster.ScaleFactor.Y), dy);
                 // The dragon row has four columns, all multiples of indent. At scale 1, the list
                 // is at 215, the label at 430, the bar at 537 and the checkbox at 774.
-                DragonHealthBar.LocalPosition = new Point((int)(p.X + indent * 2.5), p.Y + halfDy / 2);
+                DragonHealthBar.LocalPosition = new Point((int)(p.X + indent * 2.5), p.Y + smallDy / 2);
                 DragonTypeList.Scale = Screen.Adjuster.ScaleFactor.Y;
                 DragonTypeList.LocalPosition = new Point(p.X + indent, p.Y);
                 DragonHealthText.Scale = Screen.Adjuster.ScaleFactor.Y / 2;
-                DragonHealthText.LocalPosition = new Point((int)(p.X + indent * 2.5), p.Y + halfDy * 2);
+                DragonHealthText.LocalPosition = new Point((int)(p.X + indent * 2.5), p.Y + smallDy * 2);
                 DragonHPLabel.Scale = Screen.Adjuster.ScaleFactor.Y;
                 DragonHPLabel.LocalPosition = new Point(p.X + indent * 2, p.Y);
                 DragonDefaultHealth.Scale = Screen.Adjuster.ScaleFactor.Y;
@@ -457,9 +457,9 @@ namespace DRARAVAN.CastleMinerZ.UI
                 p.Y += dy;
 
                 TimeText.Scale = Screen.Adjuster.ScaleFactor.Y / 2;
-                TimeText.LocalPosition = new Point(p.X + indent, p.Y + halfDy * 2);
+                TimeText.LocalPosition = new Point(p.X + indent, p.Y + smallDy * 2);
                 TimeBar.Size = new DRARAVAN.Drawing.Size((int)(185 * Screen.Adjuster.ScaleFactor.Y), dy);
-                TimeBar.LocalPosition = new Point(p.X + indent, p.Y + halfDy / 2);
+                TimeBar.LocalPosition = new Point(p.X + indent, p.Y + smallDy / 2);
                 SetTime.Scale = s;
                 SetTime.LocalPosition = new Point(p.X, p.Y);
 
@@ -470,9 +470,9 @@ namespace DRARAVAN.CastleMinerZ.UI
                 DayBox.Scale = s;
                 DayBox.LocalPosition = new Point(p.X + indent, p.Y);
                 InvalidDay.Scale = s / 2;
-                // halfDy * 3 places the Invalid note below the day box, which is 40 units tall
+                // smallDy * 3 places the Invalid note below the day box, which is 40 units tall
                 // before scaling.
-                InvalidDay.LocalPosition = new Point(p.X + indent, p.Y + halfDy * 3);
+                InvalidDay.LocalPosition = new Point(p.X + indent, p.Y + smallDy * 3);
 
                 p.Y += dy;
 
