@@ -212,7 +212,7 @@ namespace DRARAVAN.CastleMinerZ.UI
             Children.Add(SetDay);
 
             // 
-            // Day Set
+            // Day Box
             // 
             DayBox.Frame = _game.ButtonFrame;
             DayBox.Font = _controlsFont;
